@@ -50,7 +50,7 @@ public struct Quaternion {
 		Degrees(MathF.Atan2(2 * (x * z + w * y), 1 - 2 * (x * x + y * y))),
 		Degrees(MathF.Atan2(2 * (x * y + w * z), 1 - 2 * (x * x + z * z))));
 	static float Degrees(float radians) {
-		float d = MathF.Round(radians * Mathf.Rad2Deg, 4) % 360;
+		float d = MathF.Round(radians * Mathf.Rad2Deg, 4) % 360 + 0f;	// + 0 turns -0 into 0
 		return d < 0 ? d + 360 : d;
 	}
 }
