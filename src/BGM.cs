@@ -43,6 +43,17 @@ public class BGM : MonoBehaviour {
 			main.Play();
 		}
 	}
+	/// <summary>
+	/// Once the intro has ended, the loop clip plays looped and the watch turns off.
+	/// </summary>
+	public virtual void Update () {
+		if( !main.isPlaying ) {
+			main.clip = main_stage01_loop;
+			main.loop = true;
+			main.Play();
+			enabled = false;
+		}
+	}
 	public virtual void BGM_enabled1 (bool boo) {
 		enabled = boo;
 	}

@@ -38,7 +38,7 @@ public class CameraMoveTurn : MonoBehaviour {
 	
 	public virtual void Update () {
 		if(!(turnBoo)){
-			dir = (GoalPosi-transform.position).normalized;
+			dir = (GoalPosi-Kamera.transform.position).normalized;
 			Kamera.transform.position = Kamera.transform.position + dir*speed;
 			// Stops within 1.5 units of the goal. Disabling the component does not stop the Uturn
 			// coroutine, which turns it back on.

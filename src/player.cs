@@ -25,10 +25,6 @@ public float  RotaSpeed  =  0.5f ;
 
 bool ButtonTrue;
 
-//プレイヤーの無敵かどうかを決める
-
-bool PlayerMuteki = false;
-
 //ボードを回転させる親
 
 public GameObject  RotationObj ;
@@ -224,9 +220,8 @@ transform.position = VecGoal;
 
 
 
-// Every overlapping Floor repeats the snap and spawns another hasigoC, so the last one found sets
-// the position. If none is found, the collider stays a trigger and ButtonTrue stays true, which
-// blocks further taps.
+// The first overlapping Floor sets the position. If none is found, the collider stays a trigger
+// and ButtonTrue stays true, which blocks further taps.
 Collider[] groundCollider = Physics.OverlapSphere(PlayerIsGound.transform.position,PlayerIsGound.radius);
     for(int i=0;i<groundCollider.Length;i++){
         if(groundCollider[i].tag == "Floor"){
@@ -254,7 +249,7 @@ ButtonTrue = false;
 
 collider.isTrigger = false;
 
-
+break;
 
         }
     }
@@ -267,10 +262,12 @@ collider.isTrigger = false;
 
 
 
-// This step also runs on the arrival frame, so the player ends one step past the snapped point.
+// The step runs only while travelling, not on the arrival frame.
+if( PMoveTrue == true){
 transform.position = new Vector3(transform.position.x + vec.x*DelT*10 ,
 transform.position.y + vec.y*DelT*10 ,
 transform.position.z);
+}
 
 
 
@@ -336,7 +333,7 @@ public virtual void  OnTriggerEnter ( Collider  other  ){
 
 
 // Unlike P_GameOverKan, this path also sets MoveStopBoo.
-if ( other.gameObject.tag == "Dead" && PlayerMuteki == false  && St.PlayerStopBoo == false) {
+if ( other.gameObject.tag == "Dead" && St.muteki_boo == false  && St.PlayerStopBoo == false) {
 
 collider.enabled = false;
 
@@ -358,7 +355,7 @@ St.EnemyStopBoo = true;
 
 
 // Enemy-tagged objects are collected rather than fatal.
-if(other.gameObject.tag == "Enemy"  && PlayerMuteki == false  && St.PlayerStopBoo == false){
+if(other.gameObject.tag == "Enemy"  && St.muteki_boo == false  && St.PlayerStopBoo == false){
 
 
 

@@ -35,6 +35,16 @@ public abstract class Play {
 		Engine.Log.Clear();
 	}
 
+	// A touch: the mover is put on the target for a frame, then back where it was.
+	protected static void Touch(string mover, string target) {
+		var t = O(mover).transform;
+		var was = t.position;
+		t.position = O(target).transform.position;
+		Engine.Frame();
+		t.position = was;
+		Engine.Frame();
+	}
+
 	protected static GameObject O(string name) => GameObject.Find(name);
 	protected static T C<T>(string name) where T : Component => O(name).GetComponent<T>();
 	protected static void Run(float seconds) => Engine.Run(seconds);
