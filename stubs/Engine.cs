@@ -215,7 +215,8 @@ public static class Engine {
 			if (m.started && Live(m)) Life(m, "Update");
 		foreach (var c in routines.ToArray()) {
 			if (!c.owner || !c.owner.gameObject.activeInHierarchy) routines.Remove(c);
-			else if (c.wait switch { float t => Time.time >= t, WWW w => w.isDone, _ => true }) Step(c);
+			// WaitForSeconds resumes on the frame that reaches its time, float error aside.
+			else if (c.wait switch { float t => Time.time + 0.001f >= t, WWW w => w.isDone, _ => true }) Step(c);
 		}
 		foreach (var m in scripts)
 			if (Live(m)) Life(m, "OnGUI");
