@@ -57,11 +57,11 @@ public class Texture2D : Object {
 	internal byte[] data;
 }
 
-// Fetches at once. WWW_HOST_MAP ("host=base-url,...") points a host name at another base URL.
+// Fetches at once, so a yield on it waits one frame. WWW_HOST_MAP ("host=base-url,...") points a
+// host name at another base URL.
 public class WWW {
 	static readonly HttpClient http = new() { Timeout = TimeSpan.FromSeconds(20) };
 	public readonly string url, error, text;
-	public bool isDone => true;
 	readonly byte[] bytes;
 	Texture2D image;
 

@@ -207,7 +207,7 @@ public static class Engine {
 			async.progress = Math.Min(0.9f, async.progress + 0.05f);
 			if (async.progress >= 0.9f && async.allowSceneActivation) load = async.scene;
 		}
-		var scripts = objects.Where(g => g.activeInHierarchy).SelectMany(g => g.comps.OfType<MonoBehaviour>()).ToList();
+		var scripts = Active<MonoBehaviour>().ToList();
 		foreach (var m in scripts)
 			if (!m.started && Live(m)) { m.started = true; Life(m, "Start"); }
 		Physics.Step();
@@ -216,7 +216,7 @@ public static class Engine {
 		foreach (var c in routines.ToArray()) {
 			if (!c.owner || !c.owner.gameObject.activeInHierarchy) routines.Remove(c);
 			// WaitForSeconds resumes on the frame that reaches its time, float error aside.
-			else if (c.wait switch { float t => Time.time + 0.001f >= t, WWW w => w.isDone, _ => true }) Step(c);
+			else if (c.wait switch { float t => Time.time + 0.001f >= t, _ => true }) Step(c);
 		}
 		foreach (var m in scripts)
 			if (Live(m)) Life(m, "OnGUI");
@@ -234,6 +234,8 @@ public static class Engine {
 		Say("scene: " + name);
 		scenes?.Invoke(name);
 	}
+
+	internal static IEnumerable<T> Active<T>() => objects.Where(g => g.activeInHierarchy).SelectMany(g => g.comps.OfType<T>());
 
 	static bool Live(MonoBehaviour m) => !m.dead && m.enabled && m.gameObject.activeInHierarchy;
 

@@ -33,15 +33,14 @@ public class Collision {
 public static class Physics {
 	static HashSet<(Collider, Collider)> touching = new();
 
-	static List<Collider> Live() => Engine.objects.Where(g => g.activeInHierarchy)
-		.SelectMany(g => g.comps.OfType<Collider>()).Where(c => c.enabled).ToList();
+	static List<Collider> Live() => Engine.Active<Collider>().Where(c => c.enabled).ToList();
 
 	public static Collider[] OverlapSphere(Vector3 position, float radius) =>
 		Live().Where(c => Vector3.Distance(c.transform.position, position) < radius + c.size).ToArray();
 
 	// Moves the bodies, then tells both objects of each pair that has begun or stopped touching.
 	internal static void Step() {
-		foreach (var b in Engine.objects.Where(g => g.activeInHierarchy).SelectMany(g => g.comps.OfType<Rigidbody>()))
+		foreach (var b in Engine.Active<Rigidbody>())
 			if (!b.isKinematic) b.transform.position += b.velocity * Time.deltaTime;
 		var all = Live();
 		var now = new HashSet<(Collider, Collider)>();
