@@ -60,7 +60,7 @@ public class ikada : MonoBehaviour{
 	public virtual void Update(){
 
 		time_update += Time.deltaTime;
-		if ( !( time_update <  0.02f ) ) {	// 0.02秒以上毎に実行する
+		while ( !( time_update <  0.02f ) ) {	// 0.02秒以上毎に実行する
 			time_update -= 0.02f;
 
 		transform.position =new Vector3( transform.position.x,transform.position.y,defaultZ = defaultZ);
@@ -86,7 +86,7 @@ public class ikada : MonoBehaviour{
 
 		//乗船時にプレイヤーをikadaに合わせて動かす
 		movement.y=newY*UpDown;
-		movement *= Time.deltaTime;
+		movement *= 0.02f;
 		transform.position = transform.position + movement;
 		if(playerColiBoo==true){St._player.transform.position=St._player.transform.position+movement;}
 
