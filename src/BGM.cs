@@ -119,7 +119,7 @@ public class BGM : MonoBehaviour {
 	/// true, the sound never plays.
 	/// </summary>
 	public virtual IEnumerator ItemGetKan () {
-		if(!(ItemBoo)){
+		if(!ItemBoo){
 			ItemBoo = true;
 			audio.PlayOneShot(ItemGet);
 			yield return new WaitForSeconds(0.2f);

@@ -37,7 +37,7 @@ public class CameraMoveTurn : MonoBehaviour {
 	}
 	
 	public virtual void Update () {
-		if(!(turnBoo)){
+		if(!turnBoo){
 			dir = (GoalPosi-Kamera.transform.position).normalized;
 			Kamera.transform.position = Kamera.transform.position + dir*speed;
 			// Stops within 1.5 units of the goal. Disabling the component does not stop the Uturn

@@ -19,9 +19,9 @@ public class _NoManager : MonoBehaviour {
 	/// </summary>
 	public virtual void NoFontKan(int score) {
 		string str = score.ToString();
-		int son = ((str == null?false:true))? str.Length: 0;
-		if((son) == (1)) {
-			clone = (GameObject)Instantiate(NoArr[int.Parse(str.Substring(0, 0+1))]);
+		int digits = str.Length;
+		if(digits == 1) {
+			clone = (GameObject)Instantiate(NoArr[int.Parse(str.Substring(0, 1))]);
 			// Parenting before setting the local values makes the positions relative to this
 			// object.
 			clone.transform.parent = transform;
@@ -29,8 +29,8 @@ public class _NoManager : MonoBehaviour {
 			clone.transform.localEulerAngles = new Vector3(0, 0, 0);
 			clone.transform.localScale = new Vector3(1, 1, 1);
 		}
-		else if((son) == (2)) {
-			clone = (GameObject)Instantiate(NoArr[int.Parse(str.Substring(0, 0+1))]);
+		else if(digits == 2) {
+			clone = (GameObject)Instantiate(NoArr[int.Parse(str.Substring(0, 1))]);
 			clone.transform.parent = transform;
 			clone.transform.localPosition = new Vector3(-0.75F, 0, 0);
 			clone.transform.localEulerAngles = new Vector3(0, 0, 0);
@@ -41,8 +41,8 @@ public class _NoManager : MonoBehaviour {
 			clone.transform.localEulerAngles = new Vector3(0, 0, 0);
 			clone.transform.localScale = new Vector3(1, 1, 1);
 		}
-		else if((son) == (3)) {
-			clone = (GameObject)Instantiate(NoArr[int.Parse(str.Substring(0, 0+1))]);
+		else if(digits == 3) {
+			clone = (GameObject)Instantiate(NoArr[int.Parse(str.Substring(0, 1))]);
 			clone.transform.parent = transform;
 			clone.transform.localPosition = new Vector3(-1.5F, 0, 0);
 			clone.transform.localEulerAngles = new Vector3(0, 0, 0);

@@ -19,7 +19,7 @@ float time;
 
 
 public virtual void  Start (){
-rigidbody.AddForce (new Vector3 (0,0,-550) * 1) ;
+rigidbody.AddForce (new Vector3 (0,0,-550)) ;
 }
 
 /// <summary>

@@ -35,7 +35,7 @@ public class field_fadeout : MonoBehaviour {
 	/// </summary>
 	public virtual void Update () {
 		time_update += Time.deltaTime;
-		if((time_update)>=(0.02f)) {
+		if(time_update>=0.02f) {
 			time_update -= 0.02f;
 			sprite.fillAmount = sprite.fillAmount+speed;
 			if(!(sprite.fillAmount>0.0f)) {

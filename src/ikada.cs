@@ -63,7 +63,7 @@ public class ikada : MonoBehaviour{
 		while ( !( time_update <  0.02f ) ) {	// 0.02秒以上毎に実行する
 			time_update -= 0.02f;
 
-		transform.position =new Vector3( transform.position.x,transform.position.y,defaultZ = defaultZ);
+		transform.position =new Vector3( transform.position.x,transform.position.y,defaultZ);
 
 		Vector3 movement = Vector3.zero;
 		float newY = Mathf.Sin(Time.time * UpDownSokudo);
@@ -90,9 +90,9 @@ public class ikada : MonoBehaviour{
 		transform.position = transform.position + movement;
 		if(playerColiBoo==true){St._player.transform.position=St._player.transform.position+movement;}
 
-		Vector3 temp_posi = particle.transform.gameObject.transform.position;
+		Vector3 temp_posi = particle.transform.position;
 		temp_posi.y = -1.435343f;
-		particle.transform.gameObject.transform.position = temp_posi;
+		particle.transform.position = temp_posi;
 
 		}
 	}

@@ -18,7 +18,7 @@ public class kusari : MonoBehaviour {
       // A parent lacking a delet method ignores this message instead of raising an error.
       transform.parent.gameObject.SendMessage("delet", SendMessageOptions.DontRequireReceiver);
       St.Stobj.SendMessage("OneShotBgm", chain, SendMessageOptions.DontRequireReceiver);
-      ((Component)this).collider.enabled = false;
+      collider.enabled = false;
     }
   }
  
@@ -27,6 +27,6 @@ public class kusari : MonoBehaviour {
   /// </summary>
   public virtual void Ontrue (  ) {
     jc.SetActiveRecursively(true);
-    ((Component)this).collider.enabled = true;
+    collider.enabled = true;
   }
 }

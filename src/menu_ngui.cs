@@ -70,6 +70,6 @@ public class menu_ngui : MonoBehaviour{
 	}
 
 	public virtual void Main(){
-	Stobj = transform.gameObject;
+	Stobj = gameObject;
 	}
 }

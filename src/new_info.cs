@@ -27,7 +27,7 @@ public class new_info : MonoBehaviour{
 	// Use this for initialization
 	public virtual IEnumerator Start () {
 		long ticks = Convert.ToInt64( PlayerPrefs.GetString ( "datetime" ) );
-		if(((DateTime.Now.Ticks)-ticks)/10000000>=21600){
+		if((DateTime.Now.Ticks-ticks)/TimeSpan.TicksPerSecond>=21600){
 			
 			if(Application.systemLanguage == SystemLanguage.Japanese){
 				download.spriteName = "download";
@@ -75,6 +75,6 @@ public class new_info : MonoBehaviour{
 
 
 	public virtual void Main(){
-	Stobj = transform.gameObject;
+	Stobj = gameObject;
 	}
 }

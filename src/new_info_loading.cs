@@ -39,11 +39,11 @@ public class new_info_loading : MonoBehaviour{
 		if(!string.IsNullOrEmpty(www.error )){
 			transform.parent.gameObject.SendMessage("new_info_loading_end",SendMessageOptions.DontRequireReceiver);
 		}else{
-			str = www.text.Split("\n"[0]);
+			str = www.text.Split('\n');
 			if(9 > str.Length){
 				transform.parent.gameObject.SendMessage("new_info_loading_end",SendMessageOptions.DontRequireReceiver);
 			}else{
-				if(PlayerPrefs.GetString("gametitle") == str[8].ToString()){
+				if(PlayerPrefs.GetString("gametitle") == str[8]){
 					transform.parent.gameObject.SendMessage("new_info_loading_end",SendMessageOptions.DontRequireReceiver);
 				}else{
 					WWW imgWWW = null;
@@ -65,7 +65,6 @@ public class new_info_loading : MonoBehaviour{
 						t_width = t_height;
 						posiX = Screen.width/2-t_width/2	;
 						posiY = Screen.height*0.05f;
-						this.str = str;
 						StartCoroutine(LoopwatchKan());
 					}
 				}

@@ -178,14 +178,14 @@ transform.rotation = Quaternion.Euler( new Vector3( 0, 0, Mathf.Atan2( vec.y, ve
 
 var a =Mathf.Abs(transform.position.y) ;
 // Score is the whole part of |y|. For example y = -12.7 gives 12, shown as "12M".
-St.St_ScoreInt = Mathf.Floor(a*1);
+St.St_ScoreInt = Mathf.Floor(a);
 
 
 
 if(St.Languag == true ){
-St.Ltext = string.Empty + St.St_ScoreInt * 1 + "M";
+St.Ltext = string.Empty + St.St_ScoreInt + "M";
 }else{
-St.Ltext = string.Empty + St.St_ScoreInt * 1 + "M";
+St.Ltext = string.Empty + St.St_ScoreInt + "M";
 
 }
 
@@ -379,7 +379,7 @@ if(other.gameObject.tag == "Score"){
 
 if(other.gameObject.tag == "Top"  ){
 
-anime.animation.Play("Up");
+anime.Play("Up");
 
 
 }
@@ -387,7 +387,7 @@ anime.animation.Play("Up");
 if(other.gameObject.tag == "Left" ){
 
 
-anime.animation.Play("down");
+anime.Play("down");
 
 
 }

@@ -26,7 +26,7 @@ public class player_animator : MonoBehaviour{
 	// Update is called once per frame
 	public virtual void Update () {
 		if(animator.GetBool("isground")==true){
-			transform.parent.transform.gameObject.SendMessage("dead_kan",SendMessageOptions.DontRequireReceiver);
+			transform.parent.gameObject.SendMessage("dead_kan",SendMessageOptions.DontRequireReceiver);
 			enabled = false;
 		}
 	}

@@ -105,7 +105,6 @@ public class Component : Object {
 	public AudioSource audio => GetComponent<AudioSource>();
 	public Rigidbody rigidbody => GetComponent<Rigidbody>();
 	public Collider collider => GetComponent<Collider>();
-	public Animation animation => GetComponent<Animation>();
 	public Component GetComponent(Type type) => gameObject.GetComponent(type);
 	public T GetComponent<T>() where T : Component => gameObject.GetComponent<T>();
 	public void SendMessage(string methodName, SendMessageOptions options) => gameObject.SendMessage(methodName, options);
