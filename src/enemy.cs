@@ -51,11 +51,9 @@ if (St.EnemyStopBoo == false)
 
 // Reset to the spawn x and y every frame before adding the offset, so the enemy stays within the
 // x_from..x_to and y_from..y_to range instead of drifting.
-float x =vec.x;
-transform.position = new Vector3(x , transform.position.y , transform.position.z);
+transform.position = new Vector3(vec.x , transform.position.y , transform.position.z);
 
-float y = vec.y ;
-transform.position = new Vector3(transform.position.x , y , transform.position.z);
+transform.position = new Vector3(transform.position.x , vec.y , transform.position.z);
 
 transform.position += new Vector3 (Random.Range(x_from , x_to),
 Random.Range(y_from , y_to) , 0);

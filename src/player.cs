@@ -176,9 +176,8 @@ vec = vec.normalized;
 transform.rotation = Quaternion.Euler( new Vector3( 0, 0, Mathf.Atan2( vec.y, vec.x ) * Mathf.Rad2Deg ) );
 
 
-var a =Mathf.Abs(transform.position.y) ;
 // Score is the whole part of |y|. For example y = -12.7 gives 12, shown as "12M".
-St.St_ScoreInt = Mathf.Floor(a);
+St.St_ScoreInt = Mathf.Floor(Mathf.Abs(transform.position.y));
 
 
 
@@ -195,9 +194,8 @@ St.Stobj.SendMessage("ScoreKan",St.Ltext,SendMessageOptions.DontRequireReceiver)
 
 
 //目的地との距離を測る
-var di = Vector3.Distance(VecGoal ,transform.position);
 // Arrival counts within 0.5 units, after which the player snaps to the goal.
-if( di < 0.5f)
+if( Vector3.Distance(VecGoal ,transform.position) < 0.5f)
 {
 
 
@@ -455,9 +453,7 @@ PMoveTrue = true;
 
 // Speed grows with stage height. A stage y of 400 adds 0.1 to _StageSpeed, and a negative y lowers
 // it.
-var a = StageObj.transform.position.y * 0.00025f;
-
-StageSpeed = a + _StageSpeed;
+StageSpeed = StageObj.transform.position.y * 0.00025f + _StageSpeed;
 
 
 St.Stobj.SendMessage("succesOnKan",SendMessageOptions.DontRequireReceiver);

@@ -21,8 +21,7 @@ public class push : MonoBehaviour{
 
 	public virtual void OnCollisionEnter(Collision hit){
 		if(EnemyHit){
-			string tag = hit.collider.tag;
-			switch(tag){
+			switch(hit.collider.tag){
 				case "Enemy":if( Mathf.Abs(hit.relativeVelocity.x) >= 0.4f || Mathf.Abs(hit.relativeVelocity.y) >= 0.4f ) {St.Stobj.SendMessage("Jump_hit",SendMessageOptions.DontRequireReceiver);hit.gameObject.SendMessage("enemy_dead",SendMessageOptions.DontRequireReceiver);};break;
 			}
 		}

@@ -145,19 +145,16 @@ DeadBoo = true;
 }
 
 public virtual IEnumerator  GetKan (){
-var a = 125;
-transform.eulerAngles = new Vector3(transform.eulerAngles.x , transform.eulerAngles.y, a );
+transform.eulerAngles = new Vector3(transform.eulerAngles.x , transform.eulerAngles.y, 125 );
 
 if(tag == "Enemy"){
 
-var c = 4.2f;
-transform.position = new Vector3(transform.position.x , c , transform.position.z);
+transform.position = new Vector3(transform.position.x , 4.2f , transform.position.z);
 yiesec = 2;
 
 
 }else{
-var g = 4.8f;
-transform.position = new Vector3(transform.position.x , g , transform.position.z);
+transform.position = new Vector3(transform.position.x , 4.8f , transform.position.z);
 yiesec = 3;
 
 }
