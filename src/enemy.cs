@@ -14,7 +14,7 @@ Vector3 vec;
 float time_update;
 float timelimit;
 
-bool HoukaiVoo = false;
+bool HoukaiBoo = false;
 
 public GameObject Eff;
 public GameObject loceter;
@@ -66,7 +66,7 @@ Random.Range(y_from , y_to) , 0);
 
 
 
-if(HoukaiVoo == true){
+if(HoukaiBoo == true){
 
 
 // This motion runs even when EnemyStopBoo is set, moving 5 z units per second.
@@ -111,7 +111,7 @@ enabled  =  false ;
 
 public virtual void  OnDeadKan2 (){
 
-HoukaiVoo  =  true ;
+HoukaiBoo  =  true ;
 
 Instantiate(Eff,loceter.transform.position,transform.rotation);
 

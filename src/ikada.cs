@@ -17,7 +17,7 @@ public class ikada : MonoBehaviour{
 
 	private Vector3 _ping_goal;
 	private Vector3 rvec;
-	private Vector3 play_posi;
+	private Vector3 goal_dir;
 	private float MoveSkin = 0;
 	private Vector3 defaultPosition;
 	private	bool move_stop;
@@ -67,9 +67,9 @@ public class ikada : MonoBehaviour{
 
 		Vector3 movement = Vector3.zero;
 		float newY = Mathf.Sin(Time.time * UpDownSokudo);
-		play_posi =( _ping_goal - transform.position).normalized;
-		if(0 <= play_posi.x){if(1<=MoveSkin){MoveSkin=1;}else{MoveSkin+=M_skin;}}
-		else if(0 >= play_posi.x){if(-1>=MoveSkin){MoveSkin=-1;}else{MoveSkin-=M_skin;}}
+		goal_dir =( _ping_goal - transform.position).normalized;
+		if(0 <= goal_dir.x){if(1<=MoveSkin){MoveSkin=1;}else{MoveSkin+=M_skin;}}
+		else if(0 >= goal_dir.x){if(-1>=MoveSkin){MoveSkin=-1;}else{MoveSkin-=M_skin;}}
 		if(move_stop==true){if( 0.1f >= Mathf.Abs(MoveSkin) ){MoveSkin=0;}else if(0<= MoveSkin){MoveSkin-=M_skin;}else if(0 >= MoveSkin){MoveSkin+=M_skin;}}
 		if( 0 <= MoveSkin){movement = Vector3.right * forwardSpeed * MoveSkin;}
 		else{movement = Vector3.right * backwardSpeed * MoveSkin;}

@@ -9,7 +9,7 @@ public class loading_button : MonoBehaviour{
 //========================
 	private float Max;
 	private AsyncOperation ao;
-	private float de;
+	private float Min;
 	private bool plogress;
 	private bool up_start = false;
 	public GameObject plogress_obj ;
@@ -39,7 +39,7 @@ public class loading_button : MonoBehaviour{
 			up_start = true;
 		}else{//プログレスバーが設定されている場合
 		Max = plogress_obj.transform.localScale.x;//最大値を記録する
-		de =  plogress_obj.transform.localScale.x*0.1f;
+		Min =  plogress_obj.transform.localScale.x*0.1f;
 		Vector3 scale = plogress_obj.transform.localScale;
 		scale.x =  plogress_obj.transform.localScale.x*0.1f ;//だいたいの初期値にする
 		plogress_obj.transform.localScale = scale;
@@ -56,29 +56,29 @@ public class loading_button : MonoBehaviour{
 	/// Loadings the start int.
 	///  NGUIボタンで実行する引数はint型で
 	/// </summary>
-	/// <param name="str">String.</param>
-	public virtual void loading_start_int(int str){
+	/// <param name="index">Scene index.</param>
+	public virtual void loading_start_int(int index){
 		enabled = true;	//コードが止まっていたときに書き出す
 
 		Time.timeScale=1f;
 		//開発中は待ち時間なしのロード
 
 		if(Debug.isDebugBuild==true){
-			Application.LoadLevel(str);}
+			Application.LoadLevel(index);}
 		//リリース
 		else{
 			if(plogress_obj == null){//nullならそのままロードする
-				ao = Application.LoadLevelAsync(str);		// シーンをロードする
+				ao = Application.LoadLevelAsync(index);		// シーンをロードする
 				ao.priority = 0;
 				ao.allowSceneActivation = false;
 				up_start = true;
 			}else{//プログレスバーが設定されている場合
 				Max = plogress_obj.transform.localScale.x;//最大値を記録する
-				de =  plogress_obj.transform.localScale.x*0.1f;
+				Min =  plogress_obj.transform.localScale.x*0.1f;
 				Vector3 scale = plogress_obj.transform.localScale;
 				scale.x =  plogress_obj.transform.localScale.x*0.1f ;//だいたいの初期値にする
 				plogress_obj.transform.localScale = scale;
-				ao = Application.LoadLevelAsync(str);		// シーンをロードする
+				ao = Application.LoadLevelAsync(index);		// シーンをロードする
 				ao.priority = 0;
 				ao.allowSceneActivation = false;		// シーンのロードが完了してもシーンのアクティベートを行わない Ａが押されたらにする処理ならこれを追加する
 				plogress=true;
@@ -98,7 +98,7 @@ public class loading_button : MonoBehaviour{
 
 		if(plogress==true){
 			Vector3 scale = plogress_obj.transform.localScale;
-			scale.x=Max*ao.progress+de;
+			scale.x=Max*ao.progress+Min;
 			plogress_obj.transform.localScale = scale;
 		}
 

@@ -8,7 +8,7 @@ using System.Collections;
 {
 
 public SphereCollider  PlayerIsGound ;
-GameObject clone;
+GameObject P_Shown;
 public GameObject  P_Start ;
 public GameObject  P_Idol ;
 public GameObject  P_Run ;
@@ -90,9 +90,9 @@ public virtual IEnumerator  Start (){
 St.PlayerStopBoo =  false ;
 St.EnemyStopBoo = false;
 
-clone = P_Idol;
+P_Shown = P_Idol;
 
-clone.SetActiveRecursively(true);
+P_Shown.SetActiveRecursively(true);
 yield return new WaitForSeconds(0.1f);
 
 
@@ -206,10 +206,10 @@ PMoveTrue = false;
 collider.isTrigger = true;
 
 
-clone.SetActiveRecursively(false);
+P_Shown.SetActiveRecursively(false);
 
-clone = P_Idol;
-clone.SetActiveRecursively(true);
+P_Shown = P_Idol;
+P_Shown.SetActiveRecursively(true);
 
 
 
@@ -307,9 +307,9 @@ St.EnemyStopBoo = true;
 
 collider.enabled = false;
 
-clone.SetActiveRecursively(false);
-clone = P_Dead;
-clone.SetActiveRecursively(true);
+P_Shown.SetActiveRecursively(false);
+P_Shown = P_Dead;
+P_Shown.SetActiveRecursively(true);
 
 
 
@@ -438,10 +438,10 @@ DirMoveTrue = true;
 ButtonTrue= true;
 
 
-clone.SetActiveRecursively(false);
+P_Shown.SetActiveRecursively(false);
 
-clone = P_Run;
-clone.SetActiveRecursively(true);
+P_Shown = P_Run;
+P_Shown.SetActiveRecursively(true);
 
 
 

@@ -13,7 +13,7 @@ public float x ;
 public float y ;
 
 Vector3 ScreenX;
-Vector3 ScreenY;
+Vector3 ScreenLeft;
 
 bool leftboo ;
 bool DeadBoo;
@@ -46,9 +46,9 @@ public virtual void  Start (){
 
 ScreenX = Camera.main.ScreenToWorldPoint(new Vector3(Screen.width*1.2f , 0 ,0));
 
-ScreenY = Camera.main.ScreenToWorldPoint(new Vector3(Screen.width*(-0.2f) , 0 ,0));
+ScreenLeft = Camera.main.ScreenToWorldPoint(new Vector3(Screen.width*(-0.2f) , 0 ,0));
 
-ScreenX.y = ScreenY.x;
+ScreenX.y = ScreenLeft.x;
 
 // The step per tick scales with screen width. A 1000 px screen gives 0.06 to 0.08 units per 0.04 s
 // tick.
