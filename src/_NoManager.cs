@@ -25,38 +25,38 @@ public class _NoManager : MonoBehaviour {
 			// Parenting before setting the local values makes the positions relative to this
 			// object.
 			clone.transform.parent = transform;
-			clone.transform.localPosition = new Vector3(0, 0, 0);
-			clone.transform.localEulerAngles = new Vector3(0, 0, 0);
-			clone.transform.localScale = new Vector3(1, 1, 1);
+			clone.transform.localPosition = Vector3.zero;
+			clone.transform.localEulerAngles = Vector3.zero;
+			clone.transform.localScale = Vector3.one;
 		}
 		else if(digits == 2) {
 			clone = (GameObject)Instantiate(NoArr[int.Parse(str.Substring(0, 1))]);
 			clone.transform.parent = transform;
 			clone.transform.localPosition = new Vector3(-0.75F, 0, 0);
-			clone.transform.localEulerAngles = new Vector3(0, 0, 0);
-			clone.transform.localScale = new Vector3(1, 1, 1);
+			clone.transform.localEulerAngles = Vector3.zero;
+			clone.transform.localScale = Vector3.one;
 			clone = (GameObject)Instantiate(NoArr[int.Parse(str.Substring(1, 1))]);
 			clone.transform.parent = transform;
 			clone.transform.localPosition = new Vector3(0.75F, 0, 0);
-			clone.transform.localEulerAngles = new Vector3(0, 0, 0);
-			clone.transform.localScale = new Vector3(1, 1, 1);
+			clone.transform.localEulerAngles = Vector3.zero;
+			clone.transform.localScale = Vector3.one;
 		}
 		else if(digits == 3) {
 			clone = (GameObject)Instantiate(NoArr[int.Parse(str.Substring(0, 1))]);
 			clone.transform.parent = transform;
 			clone.transform.localPosition = new Vector3(-1.5F, 0, 0);
-			clone.transform.localEulerAngles = new Vector3(0, 0, 0);
-			clone.transform.localScale = new Vector3(1, 1, 1);
+			clone.transform.localEulerAngles = Vector3.zero;
+			clone.transform.localScale = Vector3.one;
 			clone = (GameObject)Instantiate(NoArr[int.Parse(str.Substring(1, 1))]);
 			clone.transform.parent = transform;
-			clone.transform.localPosition = new Vector3(0, 0, 0);
-			clone.transform.localEulerAngles = new Vector3(0, 0, 0);
-			clone.transform.localScale = new Vector3(1, 1, 1);
+			clone.transform.localPosition = Vector3.zero;
+			clone.transform.localEulerAngles = Vector3.zero;
+			clone.transform.localScale = Vector3.one;
 			clone = (GameObject)Instantiate(NoArr[int.Parse(str.Substring(2, 1))]);
 			clone.transform.parent = transform;
 			clone.transform.localPosition = new Vector3(1.5F, 0, 0);
-			clone.transform.localEulerAngles = new Vector3(0, 0, 0);
-			clone.transform.localScale = new Vector3(1, 1, 1);
+			clone.transform.localEulerAngles = Vector3.zero;
+			clone.transform.localScale = Vector3.one;
 		}
 	}
 	

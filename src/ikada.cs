@@ -78,7 +78,7 @@ public class ikada : MonoBehaviour{
 			if(Vector3.Distance(_ping_goal,transform.position)<0.1f){
 				transform.position=new Vector3(_ping_goal.x,transform.position.y,transform.position.z);
 				//現在地点以下進めないようにする
-				movement=new Vector3(0,0,0);
+				movement=Vector3.zero;
 				M_skin = 0;
 				forwardSpeed = 0;
 				backwardSpeed = 0;

@@ -228,7 +228,7 @@ Collider[] groundCollider = Physics.OverlapSphere(PlayerIsGound.transform.positi
 
 transform.position =new Vector3(groundCollider[i].transform.position.x,groundCollider[i].transform.position.y
 ,transform.position.z);
-transform.eulerAngles = new Vector3(0,0,0);
+transform.eulerAngles = Vector3.zero;
 
 
 //ボタンを押したら縄の位置を行先に置き飛ぶように見えるように

@@ -105,7 +105,7 @@ transform.eulerAngles = new Vector3(0,180f,0);
 leftboo = false ;
 x*= -1;
 
-transform.eulerAngles = new Vector3(0,0f,0);
+transform.eulerAngles = Vector3.zero;
 
 
 
@@ -117,7 +117,7 @@ transform.eulerAngles = new Vector3(0,0f,0);
 
 // Until GetKan sets GetBoo, the fish is pinned to the player on every tick.
 transform.parent = St._player.transform;
-transform.localPosition = new Vector3(0 , 0 , 0);
+transform.localPosition = Vector3.zero;
 // The int range gives 88 to 91 degrees.
 transform.eulerAngles = new Vector3(0 , 0 , Random.Range(88 , 92));
 
