@@ -3,7 +3,7 @@ using UnityEngine;
 
 
 
-[System.Serializable] public partial class ball : UnityEngine.MonoBehaviour
+[System.Serializable] public class ball : MonoBehaviour
 {
 bool kirikae;
 float Zposi;

@@ -3,7 +3,7 @@ using UnityEngine;
 
 
 
-[System.Serializable] public partial class ballBgm : UnityEngine.MonoBehaviour
+[System.Serializable] public class ballBgm : MonoBehaviour
 {
 
 

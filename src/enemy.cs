@@ -3,7 +3,7 @@ using UnityEngine;
 
 
 
-[System.Serializable] public partial class enemy : UnityEngine.MonoBehaviour
+[System.Serializable] public class enemy : MonoBehaviour
 {
 public float x_from  =  (-0.1f) ;
 public float x_to  =  (0.1f) ;

@@ -3,7 +3,7 @@ using UnityEngine;
 
 
 
-[System.Serializable] public partial class kaginawa : UnityEngine.MonoBehaviour
+[System.Serializable] public class kaginawa : MonoBehaviour
 {
 
 

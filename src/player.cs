@@ -4,7 +4,7 @@ using System.Collections;
 
 
 
-[System.Serializable] public partial class player : UnityEngine.MonoBehaviour
+[System.Serializable] public class player : MonoBehaviour
 {
 
 public SphereCollider  PlayerIsGound ;

@@ -6,7 +6,7 @@ using System.Collections;
 
 
 
-[System.Serializable] public partial class sakana : UnityEngine.MonoBehaviour
+[System.Serializable] public class sakana : MonoBehaviour
 {
 public float sokudo  =  (1) ;
 public float x ;

@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections;
 
-[System.Serializable] public partial class timeSlot : UnityEngine.MonoBehaviour
+[System.Serializable] public class timeSlot : MonoBehaviour
 {
 
 
